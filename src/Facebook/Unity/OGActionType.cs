@@ -1,0 +1,12 @@
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// SEND comes first, so an unset field reads as SEND.
+    /// </summary>
+    public enum OGActionType
+    {
+        SEND,
+        ASKFOR,
+        TURN
+    }
+}

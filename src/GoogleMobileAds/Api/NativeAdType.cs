@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// CustomTemplate is the only kind defined here.
+    /// </summary>
+    public enum NativeAdType
+    {
+        CustomTemplate
+    }
+}
