@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 
 /// <summary>
 /// Showroom shop for fifteen one-time items. Ownership is stored in PlayerPrefs as

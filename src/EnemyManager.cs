@@ -1,4 +1,5 @@
 using UnityEngine;
+using CompleteProject;
 
 /// <summary>
 /// Spawns the enemy prefab at random spawn points on a fixed interval until the player's health
