@@ -1,7 +1,7 @@
 // Host example, standing in for the Unity player: it loads the scene named on the command line, runs
 // frames in real time and passes on the input read from stdin, a command a line:
 //   tap NAME | send NAME METHOD [ARG] | swipe up|down | key escape | axis NAME VALUE
-//   move NAME X Y Z | wait SECONDS | show [NAME] | pref KEY | quit
+//   slide NAME VALUE | move NAME X Y Z | wait SECONDS | show [NAME] | pref KEY | quit
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -75,6 +75,11 @@ public static class Program
 				break;
 			case "axis":
 				CrossPlatformInputManager.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture));
+				break;
+			case "slide":
+				GameObject slider = GameObject.Find(w[1]);
+				if (slider == null) Console.WriteLine("no active object " + w[1]);
+				else slider.GetComponent<Slider>().value = F(w[2]);
 				break;
 			case "move":
 				GameObject moved = GameObject.Find(w[1]);

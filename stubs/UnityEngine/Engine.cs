@@ -43,16 +43,25 @@ namespace UnityEngine
 
 		internal static void Created(GameObject go) { objects.Add(go); }
 
-		public static IEnumerable<GameObject> AllObjects()
+		/// The scene's objects in hierarchy order.
+		public static List<GameObject> AllObjects()
 		{
-			return objects.Where(g => g.transform.parent == null).SelectMany(Subtree).ToList();
+			var all = new List<GameObject>();
+			foreach (GameObject root in objects) if (root.transform.parent == null) AddSubtree(root, all);
+			return all;
 		}
 
-		static IEnumerable<GameObject> Subtree(GameObject go)
+		static List<GameObject> Subtree(GameObject go)
 		{
-			yield return go;
-			foreach (Transform c in go.transform.children.ToList())
-				foreach (GameObject g in Subtree(c.gameObject)) yield return g;
+			var all = new List<GameObject>();
+			AddSubtree(go, all);
+			return all;
+		}
+
+		static void AddSubtree(GameObject go, List<GameObject> all)
+		{
+			all.Add(go);
+			foreach (Transform c in go.transform.children) AddSubtree(c.gameObject, all);
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours(IEnumerable<GameObject> gos)
@@ -175,7 +184,7 @@ namespace UnityEngine
 			if (obj.destroyed) return;
 			if (obj is GameObject go)
 			{
-				foreach (GameObject g in Subtree(go).Reverse())
+				foreach (GameObject g in Enumerable.Reverse(Subtree(go)))
 				{
 					foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>()) { Sleep(b); StopCoroutines(b); if (b.awoken) Call(b, "OnDestroy"); }
 					g.destroyed = true;
