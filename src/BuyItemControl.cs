@@ -553,8 +553,8 @@ public class BuyItemControl : MonoBehaviour
                 }
             }
 
-            // CoinCouting consumes this flag only while it is counting. If nothing is counting,
-            // the flag stays set and cancels the next count-up as soon as that count starts.
+            // CoinCouting consumes this flag while it is counting, and drops it when nothing is
+            // counting.
             CoinCouting.DisableMoneyFalling = true;
     }
 }

@@ -22,7 +22,7 @@ public class CoinCouting : MonoBehaviour
     {
         // A purchase made during a count-up stops the count without writing nTmpMoney, so the
         // total shown after the purchase stays on screen. The flag is cleared here once it has
-        // been used.
+        // been used, or at once when nothing is counting.
         if (DisableMoneyFalling == true & SpinningManager.ShowCoinCounting == true)
         {
             SpinningManager.ShowCoinCounting = false;
@@ -42,6 +42,10 @@ public class CoinCouting : MonoBehaviour
                 SpinningManager.ShowCoinCounting = false;
                 MoneyFailing.SetActive(false);
             }
+        }
+        else
+        {
+            DisableMoneyFalling = false;
         }
    }
 }

@@ -8,9 +8,21 @@ using Xunit;
 
 public static class Game
 {
-	public static void Start(string scene, params (string key, object value)[] prefs)
+	public static void Start(string scene, params (string key, object value)[] prefs) { Start(scene, null, prefs); }
+
+	/// Starts the scene from empty prefs and fresh script statics, its requests going to the server
+	/// (or to a closed port).
+	public static void Start(string scene, Server server, params (string key, object value)[] prefs)
 	{
 		System.Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", null);
+		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", server == null ? "http://127.0.0.1:9" : server.Url);
+		SpinningManager.ShowCoinCounting = SpinningManager.wantCheckPassResult = SpinningManager.bNoInternetAccess = false;
+		SpinningManager.nCountStep = 1000;
+		SpinningManager.TotalWon = 0;
+		CountDownManager.StopCountFlag = true;
+		CoinCouting.DisableMoneyFalling = false;
+		LocalNotification.Scheduled.Clear();
+		Social.Boards.Clear();
 		Scenes.RegisterAll();
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
@@ -24,6 +36,21 @@ public static class Game
 	public static void Restart(string scene) { Engine.LoadScene(scene); Run(0.1f); }
 
 	public static void Run(float seconds) { Engine.Run(seconds); }
+
+	/// Runs frames in real time, for the scripts that count wall-clock seconds; stops early once done.
+	public static void RunReal(float seconds, System.Func<bool> done = null)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		double last = 0;
+		while (clock.Elapsed.TotalSeconds < seconds && (done == null || !done()))
+		{
+			System.Threading.Thread.Sleep(10);
+			double now = clock.Elapsed.TotalSeconds;
+			Engine.Frame((float)(now - last));
+			last = now;
+		}
+	}
+
 
 	public static void Do(params string[] lines)
 	{
