@@ -37,13 +37,12 @@ public class LotteryDrawTests
 			Assert.Equal(2, LocalNotification.Scheduled.Count);
 			Assert.Equal(259200, LocalNotification.Scheduled[1].delay - LocalNotification.Scheduled[0].delay);
 
-			PlayerPrefs.SetInt("4dTotalBetlist", 1);
-			PlayerPrefs.SetString("4dbetlist1", "43215|2");
+			PlayerPrefs.SetInt("TotalBetlist", 1);
+			PlayerPrefs.SetString("betlist1", "4321876550");
 			Game.Restart("main");
 			Game.RunReal(5, () => Game.Text("Game1CountDownText") != "");
-			Game.Do("tap Btn4");
-			Assert.Equal("4321", Game.Text("betlist1d/bl11d"));
-			Assert.Equal("5", Game.Text("betlist1d/bl12d"));
+			Assert.Equal("4321", Game.Text("betlist1/bl11"));
+			Assert.Equal("50", Game.Text("betlist1/bl13"));
 		}
 	}
 
