@@ -115,7 +115,7 @@ public static class Program
 		return "\"" + PlayerPrefs.GetString(key) + "\"";
 	}
 
-	/// Each Canvas with its enabled state and each active Text, under the named object or in the scene.
+	/// Each Canvas with its enabled state, each active Text, and buttons that are off and images hidden, under the named object or in the scene.
 	public static string Screen(string under = "")
 	{
 		var text = new System.Text.StringBuilder();
@@ -128,6 +128,10 @@ public static class Program
 				if (canvas != null) text.AppendLine("[" + path + (canvas.enabled ? "]" : "] (hidden)"));
 				Text label = t.GetComponent<Text>();
 				if (label != null) text.AppendLine("  " + path + ": " + label.text);
+				Button button = t.GetComponent<Button>();
+				if (button != null && (!button.enabled || !button.interactable)) text.AppendLine("  " + path + " (button off)");
+				Image image = t.GetComponent<Image>();
+				if (image != null && !image.enabled) text.AppendLine("  " + path + " (image hidden)");
 			}
 		return text.ToString();
 	}

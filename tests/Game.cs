@@ -27,7 +27,9 @@ public static class Game
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		foreach (var p in prefs)
-			if (p.value is int i) PlayerPrefs.SetInt(p.key, i); else PlayerPrefs.SetString(p.key, (string)p.value);
+			if (p.value is int i) PlayerPrefs.SetInt(p.key, i);
+			else if (p.value is float f) PlayerPrefs.SetFloat(p.key, f);
+			else PlayerPrefs.SetString(p.key, (string)p.value);
 		Engine.LoadScene(scene);
 		Run(0.1f);
 	}
