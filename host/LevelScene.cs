@@ -16,7 +16,7 @@ public static class LevelScene
 		// HUD: credit, health bar, damage flash, score.
 		GameObject hud = CanvasGo("HUDCanvas");
 		Label("Credit", hud);
-		Slider hp = Add<Slider>(Go("HPSlider", hud), s => { s.maxValue = 100; s.value = 100; });
+		Slider hp = Add<Slider>(Go("HPSlider", hud), s => s.value = 100);
 		Image damage = Add<Image>(Go("DamageImage", hud), i => i.color = Color.clear);
 		Add<ScoreManager>(Label("ScoreText", hud).gameObject);
 		Add<Fading>(Go("Fader"), f => f.fadeOutTexture = new Texture2D());

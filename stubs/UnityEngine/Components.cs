@@ -58,7 +58,6 @@ namespace UnityEngine
 		public string state;
 		public bool playing = true;
 		public void SetTrigger(string name) { triggers.Add(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
 		public void Play(string stateName, int layer, float normalizedTime) { state = stateName; playing = true; }

@@ -201,7 +201,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
 			var map = new Dictionary<Object, Object>();
@@ -211,8 +211,8 @@ namespace UnityEngine
 			foreach (var pair in map.ToList()) if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
 			building = wasBuilding;
 			copy.name = source.name + "(Clone)";
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (!building && copy.activeInHierarchy)
 				foreach (MonoBehaviour b in Behaviours(Subtree(copy))) if (b.gameObject.activeInHierarchy) Wake(b);
 			return original is Component ? map[original] : copy;
@@ -225,7 +225,6 @@ namespace UnityEngine
 			go.transform.SetParent(parent);
 			go.transform.localPosition = source.transform.localPosition;
 			go.transform.localRotation = source.transform.localRotation;
-			go.transform.localScale = source.transform.localScale;
 			map[source] = go; map[source.transform] = go.transform;
 			foreach (Component c in source.components.Where(c => !(c is Transform)))
 			{

@@ -124,15 +124,14 @@ namespace UnityEngine.AI
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
-		public float stoppingDistance;
 		public Vector3 destination;
-		public bool hasPath;
+		bool hasPath;
 		public bool SetDestination(Vector3 target) { destination = target; hasPath = true; return true; }
 		internal void Move(float dt)
 		{
 			if (!hasPath) return;
 			Vector3 p = transform.position;
-			if (Vector3.Distance(p, destination) <= stoppingDistance) { hasPath = false; return; }
+			if (p == destination) { hasPath = false; return; }
 			Vector3 dir = destination - p;
 			dir.y = 0;
 			if (dir != Vector3.zero) transform.rotation = Quaternion.LookRotation(dir);

@@ -14,18 +14,14 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float time { get; private set; }
 		public static float fixedTime { get; internal set; }
-		public static float unscaledTime { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount { get; private set; }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta; } }
 
-		internal static void Reset() { time = fixedTime = unscaledTime = 0; timeScale = 1f; frameCount = 0; frameDelta = 0; }
+		internal static void Reset() { time = fixedTime = 0; timeScale = 1f; frameDelta = 0; }
 		internal static void BeginFrame(float realDelta)
 		{
 			frameDelta = realDelta * timeScale;
 			time += frameDelta;
-			unscaledTime += realDelta;
-			frameCount++;
 		}
 	}
 
@@ -54,7 +50,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static int touchCount { get { return frameTouches.Length; } }
 		public static Touch[] touches { get { return frameTouches; } }
-		public static Touch GetTouch(int index) { return frameTouches[index]; }
 
 		internal static void Reset() { pendingTouches.Clear(); pendingKeys.Clear(); keysDown.Clear(); frameTouches = new Touch[0]; }
 		internal static void BeginFrame()
@@ -69,7 +64,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static void LoadLevel(string name) { Engine.RequestScene(name); }
-		public static string loadedLevelName { get { return Engine.SceneName; } }
 		public static void Quit() { Engine.QuitRequested = true; PlayerPrefs.Save(); }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 	}
@@ -117,7 +111,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); changed = true; }
 		public static void DeleteAll() { values.Clear(); changed = true; }
 	}
 

@@ -28,7 +28,6 @@ namespace UnityEngine.UI
 	{
 		public class SliderEvent : UnityEvent<float> { }
 		public SliderEvent onValueChanged = new SliderEvent();
-		public float minValue, maxValue = 1f;
 		float current;
 		public float value
 		{
