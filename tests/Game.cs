@@ -59,6 +59,22 @@ public static class Game
 		foreach (string line in lines) { Program.Execute(line); Run(0.05f); }
 	}
 
+	/// Types the keys on the active bet board, "|" standing for Bet.
+	public static void Keys(string keys)
+	{
+		foreach (char c in keys) Do(c == '|' ? "tap Bet" : "tap Key" + c);
+	}
+
+	/// What the action prints to the console, the server stand-in's lines included.
+	public static string Output(System.Action action)
+	{
+		var output = new System.IO.StringWriter();
+		System.Console.SetOut(output);
+		try { action(); }
+		finally { System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true }); }
+		return output.ToString();
+	}
+
 	public static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 
 	public static bool Shown(string canvas) { return GameObject.Find(canvas).GetComponent<Canvas>().enabled; }

@@ -3,16 +3,11 @@ using Xunit;
 
 public class LotteryBetTests
 {
-	static void Keys(string digits)
-	{
-		foreach (char c in digits) Game.Do(c == '|' ? "tap Bet" : "tap Key" + c);
-	}
-
 	[Fact]
 	public void JackpotBetTakesStakeStoresAndShowsRow()
 	{
 		Game.Start("main", ("IsReload", 1));
-		Keys("1234567850|");
+		Game.Keys("1234567850|");
 		Assert.Equal("450", Game.Text("TopCanvas/TotalMoney"));
 		Assert.Equal("-50", Game.Text("Text_TotalWon"));
 		Assert.Equal("1234567850", PlayerPrefs.GetString("betlist1"));
@@ -27,19 +22,19 @@ public class LotteryBetTests
 	public void JackpotBetRefusalsAndNoLeadingZeroStake()
 	{
 		Game.Start("main", ("IsReload", 1), ("TotalMoney", "100"));
-		Keys("111122221|");
+		Game.Keys("111122221|");
 		Assert.Equal("Minumum Bet is 2!", Game.Text("Text_TotalWon"));
 		Assert.Equal("100", PlayerPrefs.GetString("TotalMoney"));
 
 		Game.Do("tap Del");
-		Keys("0500|");
+		Game.Keys("0500|");
 		Assert.Equal("Not Enough Coin!", Game.Text("Text_TotalWon"));
 		Assert.Equal("500", Game.Text("BetBoard/AmoutBet"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalBetlist"));
 
 		PlayerPrefs.SetInt("TotalBetlist", 30);
 		Game.Do("tap Del");
-		Keys("2|");
+		Game.Keys("2|");
 		Assert.Equal("Reached Max Bet!", Game.Text("Text_TotalWon"));
 		Assert.Equal("100", PlayerPrefs.GetString("TotalMoney"));
 	}
@@ -48,7 +43,7 @@ public class LotteryBetTests
 	public void FourDBetChargesBothStakesAndStoresFields()
 	{
 		Game.Start("main");
-		Keys("12345|2|");
+		Game.Keys("12345|2|");
 		Assert.Equal("493", Game.Text("TopCanvas/TotalMoney"));
 		Assert.Equal("12345|2", PlayerPrefs.GetString("4dbetlist1"));
 		Assert.Equal("1234", Game.Text("betlist1d/bl11d"));
@@ -57,11 +52,11 @@ public class LotteryBetTests
 		Assert.Equal(1, PlayerPrefs.GetInt("AnyBet4D"));
 
 		PlayerPrefs.SetString("TotalMoney", "10");
-		Keys("123499|2|");
+		Game.Keys("123499|2|");
 		Assert.Equal("Not Enough Coin!", Game.Text("Text_TotalWon"));
 		Assert.Equal(1, PlayerPrefs.GetInt("4dTotalBetlist"));
 		PlayerPrefs.SetInt("4dTotalBetlist", 30);
-		Keys("|");
+		Game.Keys("|");
 		Assert.Equal("Reached Max Bet!", Game.Text("Text_TotalWon"));
 	}
 
@@ -69,7 +64,7 @@ public class LotteryBetTests
 	public void FourDDelRemovesTheLastWholeField()
 	{
 		Game.Start("main");
-		Keys("987655|12");
+		Game.Keys("987655|12");
 		Assert.Equal("12", Game.Text("BetBoard4D/AmoutBet"));
 		Game.Do("tap Del");
 		Assert.Equal("55", Game.Text("BetBoard4D/FourD2"));

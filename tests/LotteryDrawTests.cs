@@ -96,7 +96,7 @@ public class LotteryDrawTests
 			Game.Start("main", server);
 			Game.RunReal(5, Answered);
 			server.Results("00:59:00");
-			foreach (string key in "10010|1|".Select(c => c == '|' ? "tap Bet" : "tap Key" + c)) Game.Do(key);
+			Game.Keys("10010|1|");
 			Assert.Equal(499, Money());
 			Game.RunReal(8, () => PlayerPrefs.GetInt("IsDrawing") == 1);
 			Game.Do("swipe down");

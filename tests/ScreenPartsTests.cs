@@ -35,12 +35,8 @@ public class ScreenPartsTests
 	public void LeaderboardVolumeMoneyMessagesAndExit()
 	{
 		Game.Start("main");
-		var output = new System.IO.StringWriter();
-		System.Console.SetOut(output);
 		Social.ReportScore(1234, "board", null);
-		Game.Do("tap BtnLeaderboard");
-		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
-		Assert.Contains("board: 1234", output.ToString());
+		Assert.Contains("board: 1234", Game.Output(() => Game.Do("tap BtnLeaderboard")));
 
 		Game.Do("slide EffectsSlider 0.25");
 		Assert.Equal(0.25f, GameObject.Find("SoundEffects").GetComponent<AudioSource>().volume);

@@ -127,12 +127,12 @@ public class ShooterMenuTests
 	{
 		using (var server = MenuServer())
 		{
-			var output = new System.IO.StringWriter();
-			System.Console.SetOut(output);
-			Game.Start("SelectGame", server, ("fbid", "fb-me"), ("CurGame", 2), ("game2score", 12345f), ("CurGameStatus", "WIN"), ("isTourGame", 1));
-			Game.RunReal(5, () => PlayerPrefs.GetString("rank") != "");
-			System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
-			string sent = output.ToString().Split('\n').Last(l => l.Contains("uploadresult"));
+			string output = Game.Output(() =>
+			{
+				Game.Start("SelectGame", server, ("fbid", "fb-me"), ("CurGame", 2), ("game2score", 12345f), ("CurGameStatus", "WIN"), ("isTourGame", 1));
+				Game.RunReal(5, () => PlayerPrefs.GetString("rank") != "");
+			});
+			string sent = output.Split('\n').Last(l => l.Contains("uploadresult"));
 			Assert.Contains("game=2&", sent);
 			Assert.Contains("game2score=020345", sent);
 			Assert.Contains("game1score=000000", sent);

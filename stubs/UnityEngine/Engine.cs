@@ -315,12 +315,12 @@ namespace UnityEngine
 			{
 				fixedAccumulator -= Time.fixedDeltaTime;
 				Time.inFixed = true;
-				foreach (MonoBehaviour b in Behaviours(AllObjects())) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "FixedUpdate");
+				Broadcast("FixedUpdate");
 				Physics.Step(AllObjects().ToList());
 				Time.inFixed = false;
 				Time.fixedTime += Time.fixedDeltaTime;
 			}
-			foreach (MonoBehaviour b in Behaviours(AllObjects())) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
+			Broadcast("Update");
 			foreach (GameObject go in AllObjects()) foreach (AI.NavMeshAgent agent in go.GetComponents<AI.NavMeshAgent>()) if (agent.isActiveAndEnabled) agent.Move(Time.deltaTime);
 			foreach (Coroutine co in coroutines.ToList())
 				if (!co.done && (co.waiting == null || !co.waiting())) Step(co);
@@ -333,11 +333,17 @@ namespace UnityEngine
 				if (inv.repeat >= 0) invokes.Add((inv.owner, inv.method, inv.at + Math.Max(inv.repeat, 0.001f), inv.repeat));
 				Call(inv.owner, inv.method);
 			}
-			foreach (MonoBehaviour b in Behaviours(AllObjects())) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
+			Broadcast("OnGUI");
 			foreach (var d in destroyQueue.Where(d => d.at <= Time.time).ToList()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
 			Input.EndFrame();
 			PlayerPrefs.SaveIfChanged();
 			if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadScene(s); }
+		}
+
+		// A frame message to every started, active and enabled script, in hierarchy order.
+		static void Broadcast(string message)
+		{
+			foreach (MonoBehaviour b in Behaviours(AllObjects())) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, message);
 		}
 
 		/// Runs frames of dt for the given scaled-or-not real seconds.

@@ -38,7 +38,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal float resumeAt;
 		internal Func<bool> waiting;
 		internal bool done;
 	}
