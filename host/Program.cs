@@ -28,9 +28,10 @@ public static class Program
 		lastFrame = clock.Elapsed.TotalSeconds;
 		while (!Engine.QuitRequested)
 		{
-			if (lines.TryTake(out string line)) { Console.WriteLine("> " + line); Execute(line); continue; }
-			if (lines.IsCompleted) break;
-			Step();
+			// A frame after each command, as a player's taps come on separate frames.
+			if (lines.TryTake(out string line)) { Console.WriteLine("> " + line); Execute(line); }
+			else if (lines.IsCompleted) break;
+			if (!Engine.QuitRequested) Step();
 		}
 		PlayerPrefs.Save();
 		return 0;
@@ -58,7 +59,8 @@ public static class Program
 				Button button = go == null ? null : go.GetComponent<Button>();
 				if (button == null) Console.WriteLine("no active button " + arg);
 				else if (!button.enabled || !button.interactable) Console.WriteLine(arg + " is not interactable");
-				else button.onClick.Invoke();
+				// The player's event system logs an exception from a handler and carries on.
+				else try { button.onClick.Invoke(); } catch (Exception e) { UnityEngine.Debug.Log(e); }
 				break;
 			case "send":
 				GameObject target = GameObject.Find(w[1]);

@@ -43,7 +43,9 @@ public class LotteryBetTests
 	public void FourDBetChargesBothStakesAndStoresFields()
 	{
 		Game.Start("main");
-		Game.Keys("12345|2|");
+		Game.Keys("12345||");
+		Assert.Equal("500", PlayerPrefs.GetString("TotalMoney"));
+		Game.Keys("2|");
 		Assert.Equal("493", Game.Text("TopCanvas/TotalMoney"));
 		Assert.Equal("12345|2", PlayerPrefs.GetString("4dbetlist1"));
 		Assert.Equal("1234", Game.Text("betlist1d/bl11d"));
