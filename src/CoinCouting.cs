@@ -34,11 +34,12 @@ public class CoinCouting : MonoBehaviour
             fTime += Time.deltaTime;
             SpinningManager.nTmpMoney += SpinningManager.nCountStep;
             CreditText.text = SpinningManager.nTmpMoney.ToString();
-            // The count can overshoot the target and the last value is left on screen. For
-            // example, with a start of 1000, a win of 250 and a step of 100, the display shows
-            // 1100, 1200, 1300 and then stops.
+            // When the count reaches or passes the target it stops on the target. For example,
+            // with a start of 1000, a win of 250 and a step of 100, the display shows 1100, 1200
+            // and then 1250.
             if (SpinningManager.nTmpMoney >= SpinningManager.nCurMoney + SpinningManager.TotalWon)
             {
+                CreditText.text = (SpinningManager.nCurMoney + SpinningManager.TotalWon).ToString();
                 SpinningManager.ShowCoinCounting = false;
                 MoneyFailing.SetActive(false);
             }

@@ -58,12 +58,12 @@ public class ResultDownload : MonoBehaviour {
             MyObject myObject = JsonUtility.FromJson<MyObject>(download.text);
             game1endtime = myObject.game1endtime;
 
+            PlayerPrefs.SetString("ServerHour", myObject.lstupdate);
             CountDownManager script = GameObject.Find("CountDown").GetComponent<CountDownManager>();
             script.CalStartCountDown(game1endtime);
             CountDownManager.StopCountFlag = false;
 
             PlayerPrefs.SetString("game1endtime", myObject.game1endtime);
-            PlayerPrefs.SetString("ServerHour", myObject.lstupdate);
 
             GameObject TopCanvas = GameObject.Find("JackportCanvas");
             textValue = TopCanvas.GetComponentsInChildren<Text>();

@@ -447,7 +447,7 @@ void CurrentTime(){
 				long nBetN1=long.Parse( getbl.Substring(temploc, getbl.Length- temploc));
 				
 				string tmpblt="bl"+i+"4d";
-				Text[] textList = betlist4D.GetComponentsInChildren<Text>();
+				Text[] textList = betlist4D.GetComponentsInChildren<Text>(true);
 				for(int y=0;y<textList.Length;y++)
 				{
 					if(textList[y].name==tmpblt)
@@ -609,7 +609,7 @@ void CurrentTime(){
 				string playerblt=playerbl1+ " "+ playerbl2;
 				
 				string tmpblt="bl"+i+"4";
-				Text[] textList = betlist.GetComponentsInChildren<Text>();
+				Text[] textList = betlist.GetComponentsInChildren<Text>(true);
 				for(int y=0;y<textList.Length;y++)
 				{
 					if(textList[y].name==tmpblt)

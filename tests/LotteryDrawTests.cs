@@ -92,33 +92,38 @@ public class LotteryDrawTests
 	{
 		using (var server = new Server())
 		{
-			server.Results("00:00:06");
+			server.Results("00:00:08");
 			Game.Start("main", server);
 			Game.RunReal(5, Answered);
-			server.Results("00:59:00");
+			server.Results("00:59:30", "20261213150000");
 			Game.Keys("10010|1|");
-			Assert.Equal(499, Money());
-			Game.RunReal(8, () => PlayerPrefs.GetInt("IsDrawing") == 1);
+			Game.Do("tap Btn3");
+			Game.Keys("100110025|");
+			Assert.Equal(494, Money());
+			Game.RunReal(10, () => PlayerPrefs.GetInt("IsDrawing") == 1);
 			Game.Do("swipe down");
 			Assert.False(Game.Active("EntryBall"));
 			Assert.Equal(0.8f, GameObject.Find("RollerFan").GetComponent<Animator>().speed, 3);
+			long jackpot = long.Parse(Game.Text("TextFinalJackport"));
 
 			string drawn = PlayerPrefs.GetString(PlayerPrefs.GetString("RandomPrize"));
-			Game.RunReal(75, () => Game.Text("TopCanvas/TotalMoney") == (499 + 3500).ToString());
+			Game.RunReal(75, () => Money() != 494);
 			Vector3 reference = GameObject.Find("localreference").transform.position;
 			for (int b = 0; b < 4; b++) Assert.Equal(reference, GameObject.Find("ball" + (b + 1) + drawn[b]).transform.position);
 			Assert.Equal(drawn, Game.Text("Text_4DResult"));
 			Assert.True(Game.Shown("JackportCanvas") && Game.Shown("ResultBackground"));
 			Assert.True(Game.Active("BtnNext"));
 			Assert.False(GameObject.Find("Btn4").GetComponent<Button>().interactable);
-			Assert.Equal("WON", Game.Text("bl14d"));
-			Assert.Equal(499 + 3500, Money());
-			Assert.Equal((499 + 3500).ToString(), Game.Text("TopCanvas/TotalMoney"));
-			Assert.Equal(499 + 3500, Social.Boards["YOUR_LEADERBOARD_ID"].Last());
-			Assert.True(Game.Active("TextCongratulation"));
+			Assert.Equal("WON", Row("betlist1d").transform.Find("bl14d").GetComponent<Text>().text);
+			Assert.Equal("WON", Game.Text("bl14"));
+			Assert.Equal(494 + 3500 + jackpot, Money());
+			Engine.Run(jackpot / 1000 * 0.02f + 1, 0.1f);
+			Assert.Equal(Money().ToString(), Game.Text("TopCanvas/TotalMoney"));
+			Assert.Equal(Money(), Social.Boards["YOUR_LEADERBOARD_ID"].Last());
+			Assert.True(Game.Active("TextJackportWinner"));
 
 			Game.Do("tap BtnNext");
-			Assert.Equal(0, PlayerPrefs.GetInt("IsReload"));
+			Assert.Equal(1, PlayerPrefs.GetInt("IsReload"));
 		}
 	}
 
@@ -136,6 +141,8 @@ public class LotteryDrawTests
 		Assert.Equal(0, PlayerPrefs.GetInt("AnyBet4D"));
 		Game.Run(2.1f);
 		Assert.Equal(500 + 6000 + 3000 + 1500 + 360 + 120, Money());
+		Game.Run(2.5f);
+		Assert.Equal(Money().ToString(), Game.Text("TopCanvas/TotalMoney"));
 	}
 
 	[Fact]
