@@ -278,7 +278,7 @@ public class BetManager : MonoBehaviour {
 				displaybet4D();
 			}else if (CurTotal4dBetList > 29) {
 				MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("Reached Max Bet!",4,Color.red));
-			}else if (FourD.IndexOf("|")!=-1) {
+			}else if (FourD.IndexOf("|")!=-1 && "|" != FourD.Substring(FourD.Length-1)) {
 				if(CurTotal4dBetList < 30) {
 					string cm = PlayerPrefs.GetString("TotalMoney");
 					long accmoney = Convert.ToInt64(cm);
@@ -291,10 +291,11 @@ public class BetManager : MonoBehaviour {
 						// A bare trailing "|" means there is no stake yet, so nothing is charged
 						// or stored.
 						if("|" != FourD.Substring(FourD.Length-1)) {
-							// When the key is missing, the count is set to 1 but no bet string is
-							// written, and the list below still uses the count of 0 read earlier.
+							// When the key is missing, this is the first bet: count 1, slot 1.
 							if(!PlayerPrefs.HasKey("4dTotalBetlist")) {
 								PlayerPrefs.SetInt("4dTotalBetlist",1);
+								CurTotal4dBetList = 1;
+								PlayerPrefs.SetString("4dbetlist1",FourD1.text + FourD2.text + "|" + AmoutBet.text);
 							}
 							else {
 								if(CurTotal4dBetList < 30) {
@@ -381,6 +382,8 @@ public class BetManager : MonoBehaviour {
 						if(JPFourD.Length > 8 && getobet != "1") {
 							if(!PlayerPrefs.HasKey("TotalBetlist")) {
 								PlayerPrefs.SetInt("TotalBetlist",1);
+								CurTotalBetList = 1;
+								PlayerPrefs.SetString("betlist1",FourD1.text + FourD2.text + AmoutBet.text);
 							}
 							else {
 								if(CurTotalBetList < 30) {

@@ -45,7 +45,7 @@ public class CountDownManager : MonoBehaviour
 	private string sTmp;
 	private string[] strGameEndTime;
 
-	private int mySeconds;
+	private long mySeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
 	private int  myMillisecond;
 
 	private string sfbname1; 	//fb names
@@ -84,7 +84,7 @@ public class CountDownManager : MonoBehaviour
 
 	public GameObject betlist4d; 
 	public GameObject betlist;
-	private string highscore_url = "http://lottery.example/myapplocation/lottery/getendtime_result.php";
+	private string highscore_url = "https://lottery.example/myapplocation/lottery/getendtime_result.php";
 
 	int NotifySecRemainPriorLive =600; 
 
@@ -470,6 +470,7 @@ public class CountDownManager : MonoBehaviour
 		nMin = int.Parse (strGameEndTime [1]);
 		nSec = int.Parse (strGameEndTime [2]);
 		Record1 = nHour * 3600 + nMin * 60 + nSec;  
+		mySeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
 		SetAndroidNotification(Record1);
 
 
@@ -507,9 +508,10 @@ public class CountDownManager : MonoBehaviour
 		int nSecond = mytime.Second;
 		int nMilliSec = mytime.Millisecond;
 
-		if (mySeconds != nSecond) {
+		// One count for each second gone since the last, so a pause loses no time.
+		while (mySeconds < mytime.Ticks / System.TimeSpan.TicksPerSecond && CountDownManager.StopCountFlag == false) {
 
-			mySeconds = nSecond;
+			mySeconds++;
 			DisplayCountDown ();
 
 		}
@@ -738,13 +740,13 @@ public class CountDownManager : MonoBehaviour
 			NotifyTime = SecRemainTolive - NotifySecRemainPriorLive;
 
 			NotifyTime = NotifyTime + 3600;
-			LocalNotification.SendNotification(1, NotifyTime, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 5)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
-			LocalNotification.SendNotification(2, (long)NotifyTime + 259200, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 5)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
+			LocalNotification.SendNotification(1, NotifyTime, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 6)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
+			LocalNotification.SendNotification(2, (long)NotifyTime + 259200, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 6)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
 
 		} else {
 			NotifyTime = 3600-NotifySecRemainPriorLive+SecRemainTolive;
-			LocalNotification.SendNotification(1, NotifyTime, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 5)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
-			LocalNotification.SendNotification(2, (long)NotifyTime + 259200, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 5)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
+			LocalNotification.SendNotification(1, NotifyTime, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 6)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
+			LocalNotification.SendNotification(2, (long)NotifyTime + 259200, "4D Lottery Game", notifymode[UnityEngine.Random.Range(0, 6)], new Color32(0xff, 144, 0, 255), true, false, true, "app_icon", LocalNotification.NotificationExecuteMode.Inexact);
 
 
 		}

@@ -10,7 +10,7 @@ using System.Collections; //required for IEnumerator
  
 
 public class ResultDownload : MonoBehaviour {
-    private string highscore_url = "http://lottery-api.example/myapplocation/lottery/getendtime_result.php";
+    private string highscore_url = "https://lottery-api.example/myapplocation/lottery/getendtime_result.php";
 
     private Text[] textValue;
 
@@ -313,5 +313,6 @@ public class ResultDownload : MonoBehaviour {
         }
 
 
+        download.Dispose();
     }
 }

@@ -258,9 +258,9 @@ void CurrentTime(){
 						// The swipe-up and swipe-down branches act only while a draw is running,
 						// the current tab is 3 or 4, and internet access is available.
 						if (swipeValue > 0 && PlayerPrefs.GetInt("IsDrawing")==1 && (PlayerPrefs.GetInt("Tabposition")==3 || PlayerPrefs.GetInt("Tabposition")==4) && !bNoInternetAccess ){ //swipe up
-						// A swipe up slows the drum by one step. It is allowed while the speed is
-						// at least speedupmin.
-						if(anim.speed>=speedupmin)
+						// A swipe up slows the drum by one step, as long as the speed stays at
+						// least speedupmin.
+						if(anim.speed- speedupstep>=speedupmin)
 							{
 								anim.speed=anim.speed- speedupstep;
 							}
@@ -635,27 +635,27 @@ void CurrentTime(){
 							
 						}
 						else if(
-									playerblt==playerbl1+ " "+aResultAll[3] 
-									|| playerblt==playerbl1+ " "+aResultAll[4] 
-									|| playerblt==playerbl1+ " "+aResultAll[5] 
-									|| playerblt==playerbl1+ " "+aResultAll[6] 
-									|| playerblt==playerbl1+ " "+aResultAll[7] 
-									|| playerblt==playerbl1+ " "+aResultAll[8]
-									|| playerblt==playerbl1+ " "+aResultAll[9]
-									|| playerblt==playerbl1+ " "+aResultAll[10]
-									|| playerblt==playerbl1+ " "+aResultAll[11]
-									|| playerblt==playerbl1+ " "+aResultAll[12]
+									(playerbl1==aResultAll[3] 
+									|| playerbl1==aResultAll[4] 
+									|| playerbl1==aResultAll[5] 
+									|| playerbl1==aResultAll[6] 
+									|| playerbl1==aResultAll[7] 
+									|| playerbl1==aResultAll[8]
+									|| playerbl1==aResultAll[9]
+									|| playerbl1==aResultAll[10]
+									|| playerbl1==aResultAll[11]
+									|| playerbl1==aResultAll[12])
 									
-									|| playerblt==playerbl2+ " "+aResultAll[3] 
-									|| playerblt==playerbl2+ " "+aResultAll[4] 
-									|| playerblt==playerbl2+ " "+aResultAll[5] 
-									|| playerblt==playerbl2+ " "+aResultAll[6] 
-									|| playerblt==playerbl2+ " "+aResultAll[7] 
-									|| playerblt==playerbl2+ " "+aResultAll[8]
-									|| playerblt==playerbl2+ " "+aResultAll[9]
-									|| playerblt==playerbl2+ " "+aResultAll[10]
-									|| playerblt==playerbl2+ " "+aResultAll[11]
-									|| playerblt==playerbl2+ " "+aResultAll[12]
+									&& (playerbl2==aResultAll[3] 
+									|| playerbl2==aResultAll[4] 
+									|| playerbl2==aResultAll[5] 
+									|| playerbl2==aResultAll[6] 
+									|| playerbl2==aResultAll[7] 
+									|| playerbl2==aResultAll[8]
+									|| playerbl2==aResultAll[9]
+									|| playerbl2==aResultAll[10]
+									|| playerbl2==aResultAll[11]
+									|| playerbl2==aResultAll[12])
 									
 									)
 						{
@@ -1003,27 +1003,27 @@ void CurrentTime(){
 							
 						}
 						else if(
-									playerblt==playerbl1+ " "+aResultAll[3] 
-									|| playerblt==playerbl1+ " "+aResultAll[4] 
-									|| playerblt==playerbl1+ " "+aResultAll[5] 
-									|| playerblt==playerbl1+ " "+aResultAll[6] 
-									|| playerblt==playerbl1+ " "+aResultAll[7] 
-									|| playerblt==playerbl1+ " "+aResultAll[8]
-									|| playerblt==playerbl1+ " "+aResultAll[9]
-									|| playerblt==playerbl1+ " "+aResultAll[10]
-									|| playerblt==playerbl1+ " "+aResultAll[11]
-									|| playerblt==playerbl1+ " "+aResultAll[12]
+									(playerbl1==aResultAll[3] 
+									|| playerbl1==aResultAll[4] 
+									|| playerbl1==aResultAll[5] 
+									|| playerbl1==aResultAll[6] 
+									|| playerbl1==aResultAll[7] 
+									|| playerbl1==aResultAll[8]
+									|| playerbl1==aResultAll[9]
+									|| playerbl1==aResultAll[10]
+									|| playerbl1==aResultAll[11]
+									|| playerbl1==aResultAll[12])
 									
-									|| playerblt==playerbl2+ " "+aResultAll[3] 
-									|| playerblt==playerbl2+ " "+aResultAll[4] 
-									|| playerblt==playerbl2+ " "+aResultAll[5] 
-									|| playerblt==playerbl2+ " "+aResultAll[6] 
-									|| playerblt==playerbl2+ " "+aResultAll[7] 
-									|| playerblt==playerbl2+ " "+aResultAll[8]
-									|| playerblt==playerbl2+ " "+aResultAll[9]
-									|| playerblt==playerbl2+ " "+aResultAll[10]
-									|| playerblt==playerbl2+ " "+aResultAll[11]
-									|| playerblt==playerbl2+ " "+aResultAll[12]
+									&& (playerbl2==aResultAll[3] 
+									|| playerbl2==aResultAll[4] 
+									|| playerbl2==aResultAll[5] 
+									|| playerbl2==aResultAll[6] 
+									|| playerbl2==aResultAll[7] 
+									|| playerbl2==aResultAll[8]
+									|| playerbl2==aResultAll[9]
+									|| playerbl2==aResultAll[10]
+									|| playerbl2==aResultAll[11]
+									|| playerbl2==aResultAll[12])
 									
 									)
 						{

@@ -41,7 +41,7 @@ public class UploadReward : MonoBehaviour
     {
         // This is polled every frame, and the stored string must parse as a long. Resetting it to
         // "0" makes each nonzero reward show the coin only once.
-        sPendingReward = PlayerPrefs.GetString("PendingUploadCoin");
+        sPendingReward = PlayerPrefs.GetString("PendingUploadCoin", "0");
         PendingReward = long.Parse(sPendingReward);
 
 

@@ -43,7 +43,7 @@ public class LotteryBetTests
 	public void FourDBetChargesBothStakesAndStoresFields()
 	{
 		Game.Start("main");
-		Game.Keys("12345||");
+		Assert.DoesNotContain("Exception", Game.Output(() => Game.Keys("12345||")));
 		Assert.Equal("500", PlayerPrefs.GetString("TotalMoney"));
 		Game.Keys("2|");
 		Assert.Equal("493", Game.Text("TopCanvas/TotalMoney"));

@@ -33,6 +33,10 @@ public class LotteryDrawTests
 			Assert.Equal("2003 2002", PlayerPrefs.GetString("p3p2"));
 			Assert.Equal("1023", PlayerPrefs.GetString("n23"));
 			Assert.Matches("^29:5[0-9]$", Game.Text("Game1CountDownText"));
+			int left = int.Parse(Game.Text("Game1CountDownText").Substring(3));
+			System.Threading.Thread.Sleep(3000);
+			Game.RunReal(0.1f);
+			Assert.InRange(left - int.Parse(Game.Text("Game1CountDownText").Substring(3)), 3, 4);
 			Assert.True(long.Parse(Game.Text("JackportText")) > 3000000 + 13 * 360000);
 			Assert.Equal(2, LocalNotification.Scheduled.Count);
 			Assert.Equal(259200, LocalNotification.Scheduled[1].delay - LocalNotification.Scheduled[0].delay);
@@ -153,7 +157,7 @@ public class LotteryDrawTests
 		foreach (string pair in new[] { "n1n2", "n1n3", "n2n1", "n2n3", "n3n1", "n3n2" })
 			PlayerPrefs.SetString(pair, (1000 + pair[1] - '0') + " " + (1000 + pair[3] - '0'));
 		PlayerPrefs.SetString("JackportExtra", "7");
-		string[] bets = { "1003100150", "1099100550", "1002999950", "1010999950", "1020999950", "9999999950" };
+		string[] bets = { "1003100150", "1004100550", "1002999950", "1099101050", "1020999950", "9999999950" };
 		PlayerPrefs.SetInt("TotalBetlist", bets.Length);
 		for (int i = 0; i < bets.Length; i++) { PlayerPrefs.SetString("betlist" + (i + 1), bets[i]); Row("betlist" + (i + 1)); }
 		GameObject.Find("Spinning").SendMessage("Verifybet");
