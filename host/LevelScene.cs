@@ -11,6 +11,7 @@ public static class LevelScene
 	public static void Build()
 	{
 		GameObject music = Sound("MainAudio");
+		music.GetComponent<AudioSource>().Play();
 		GameObject pickupSound = Sound("PowerSourceSound");
 
 		// HUD: credit, health bar, damage flash, score.

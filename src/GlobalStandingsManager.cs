@@ -20,7 +20,7 @@ public class GlobalStandingsManager : MonoBehaviour {
 
     private string game;
 
-    string highscore_url = "http://scores.example/myapplocation/unity/getglobalstandings.php";
+    string highscore_url = "https://scores.example/myapplocation/unity/getglobalstandings.php";
 
     /// <summary>
     /// Field names must match the JSON keys exactly; JsonUtility leaves any key that is missing as
@@ -195,5 +195,6 @@ public class GlobalStandingsManager : MonoBehaviour {
             }
 
         }
+    download.Dispose();
 }
 }

@@ -9,7 +9,7 @@ public class ItemMovePath : MonoBehaviour
     {
 
         // Only objects tagged ItemMove react. The agent is sent on to nextDes, and at the last
-        // waypoint its Animator playback is stopped.
+        // waypoint its Animator is stopped.
         if (other.gameObject.tag == "ItemMove")
         {
 
@@ -17,7 +17,7 @@ public class ItemMovePath : MonoBehaviour
             {
                 //stop
                 anim = other.gameObject.GetComponent<Animator>();
-                anim.StopPlayback();
+                anim.enabled = false;
             }
             else
                 other.gameObject.GetComponent<NavMeshAgent>().SetDestination(nextDes.transform.position);

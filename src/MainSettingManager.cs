@@ -77,8 +77,8 @@ public class MainSettingManager : MonoBehaviour {
         }
         else
         {
-            // Play restarts the clip from the start instead of carrying on.
-            MainAudio.Play();
+            // UnPause carries on where the clip was paused.
+            MainAudio.UnPause();
             CloseWindow();
         }
 

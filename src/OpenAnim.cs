@@ -22,7 +22,7 @@ public class OpenAnim : MonoBehaviour
 
     public void stopAnim()
     {
-        anim.StopPlayback();
+        anim.enabled = false;
              Debug.Log("aaaaaaaaaaaaaaaaaaaaaa");
     }
 }

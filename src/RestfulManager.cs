@@ -17,7 +17,7 @@ public class RestfulManager : MonoBehaviour
     private int CurLevel;
     private int nPower;
 
-    private string highscore_url = "http://scores.example/myapplocation/unity/getendtime_leading.php";
+    private string highscore_url = "https://scores.example/myapplocation/unity/getendtime_leading.php";
 
     private string playName = "Player 1";
     private int score = -1;
@@ -202,6 +202,14 @@ public class RestfulManager : MonoBehaviour
     }
     IEnumerator ShowNewCredit()
     {
+        // The reward is stored at once, before the request that deletes the win goes out.
+        PlayerPrefs.SetInt("Credit", BeforeCredit + TotalReward);
+        PlayerPrefs.SetString("win1", "NONE");
+        PlayerPrefs.SetString("win2", "NONE");
+        PlayerPrefs.SetString("win3", "NONE");
+        PlayerPrefs.SetString("win4", "NONE");
+        PlayerPrefs.SetString("win5", "NONE");
+        PlayerPrefs.SetString("win6", "NONE");
         yield return new WaitForSeconds(5);
         GameObject canvas = GameObject.Find("HUDCanvas");
         textValue = canvas.GetComponentsInChildren<Text>();
@@ -213,13 +221,6 @@ public class RestfulManager : MonoBehaviour
                 break;
             }
         }
-        PlayerPrefs.SetInt("Credit", BeforeCredit + TotalReward);
-        PlayerPrefs.SetString("win1", "NONE");
-        PlayerPrefs.SetString("win2", "NONE");
-        PlayerPrefs.SetString("win3", "NONE");
-        PlayerPrefs.SetString("win4", "NONE");
-        PlayerPrefs.SetString("win5", "NONE");
-        PlayerPrefs.SetString("win6", "NONE");
 
         GetCreditSound.Play();
         ShowCoinCounting = true;

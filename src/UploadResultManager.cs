@@ -11,10 +11,10 @@ public class UploadResultManager : MonoBehaviour {
 	string game4score;
 	string game5score;
 	string game6score;
-	string game;
+	string game = "";
 	int nCurGame;
 
-	string highscore_url = "http://scores.example/myapplocation/unity/uploadresult_gettop10.php";
+	string highscore_url = "https://scores.example/myapplocation/unity/uploadresult_gettop10.php";
 
     // Use this for initialization
     IEnumerator Start () {

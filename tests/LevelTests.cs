@@ -103,7 +103,11 @@ public class LevelTests
 	[Fact]
 	public void BulletFollowsGunPowerAndLeavesItsHitEffectOnAnEnemy()
 	{
-		Game.Start("Level 03", ("GunPower", 4));
+		Game.Start("Level 03");
+		Axis("VerticalFire", 1, 0.1f);
+		Assert.Single(All("Bullet1(Clone)"));
+		Game.Run(0.6f);
+		PlayerPrefs.SetInt("GunPower", 4);
 		CrossPlatformInputManager.SetAxis("VerticalFire", 1);
 		Game.Run(0.1f);
 		CrossPlatformInputManager.SetAxis("VerticalFire", 0);
@@ -120,6 +124,7 @@ public class LevelTests
 	[Fact]
 	public void ManagersDropPickUpsEveryLifespan()
 	{
+		Random.InitState(4);
 		Game.Start("Level 04");
 		string[] kinds = { "PowerSource1", "PowerSource2", "PowerSource3", "PowerSource4", "PowerSource5", "Shield", "AidBox" };
 		Game.Run(6.2f);
@@ -148,7 +153,7 @@ public class LevelTests
 			Assert.Equal(10f, Find(mover).transform.position.x, 1);
 		foreach (string stop in new[] { "CarPoint2", "PlanePoint2", "UFOPoint2" })
 			Assert.Contains("StopMove", Find(stop).GetComponent<Animator>().triggers);
-		Assert.False(Find("ItemMover").GetComponent<Animator>().playing);
+		Assert.False(Find("ItemMover").GetComponent<Animator>().enabled);
 		Game.Run(6f);
 		Assert.Equal(30f, Find("Intro/Player").transform.position.z, 1);
 		Assert.Equal(2f, Find("Intro/Player").GetComponent<Animator>().speed);

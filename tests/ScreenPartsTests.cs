@@ -54,8 +54,9 @@ public class ScreenPartsTests
 		Assert.Equal("", Game.Text("PlayerMessage"));
 		Assert.Equal(home, player.transform.position);
 
+		GameObject.Find("Opening").GetComponent<Animator>().enabled = true;
 		Game.Do("send Opening stopAnim");
-		Assert.False(GameObject.Find("Opening").GetComponent<Animator>().playing);
+		Assert.False(GameObject.Find("Opening").GetComponent<Animator>().enabled);
 
 		Game.Do("tap BtnExit");
 		Assert.True(Engine.QuitRequested);

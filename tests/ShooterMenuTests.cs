@@ -60,9 +60,9 @@ public class ShooterMenuTests
 		PlayerPrefs.SetString("win5", "fb-me");
 		PlayerPrefs.SetInt("Credit", 10);
 		Game.Restart("SelectGame");
-		Game.Run(5f);
 		Assert.Equal(10 + 60 + 90, PlayerPrefs.GetInt("Credit"));
 		Assert.Equal("NONE", PlayerPrefs.GetString("win2"));
+		Game.Run(5f);
 		Game.Run(4f);
 		Assert.Equal("160", Game.Text("HUDCanvas/Credit"));
 		Assert.Equal("You are champion in last torunament. You won 150 Credit!", Game.Text("HUDCanvas/MessageUser"));

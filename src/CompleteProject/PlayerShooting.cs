@@ -41,6 +41,8 @@ namespace CompleteProject
             gunAudio = GetComponent<AudioSource> ();
             gunLight = GetComponent<Light> ();
 
+			// The first gun, until a GunPower is stored.
+			oGunPower = GunPower1;
 			
         }
 

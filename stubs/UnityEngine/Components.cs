@@ -20,9 +20,11 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		bool paused;
+		public void Play() { isPlaying = true; paused = false; }
+		public void Stop() { isPlaying = false; paused = false; }
+		public void Pause() { paused = isPlaying; isPlaying = false; }
+		public void UnPause() { isPlaying = paused; paused = false; }
 	}
 
 	public class Light : Behaviour { public float intensity = 1f; }
@@ -56,12 +58,10 @@ namespace UnityEngine
 		public readonly HashSet<string> triggers = new HashSet<string>();
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public string state;
-		public bool playing = true;
 		public void SetTrigger(string name) { triggers.Add(name); }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
-		public void Play(string stateName, int layer, float normalizedTime) { state = stateName; playing = true; }
+		public void Play(string stateName, int layer, float normalizedTime) { state = stateName; }
 		public void Update(float deltaTime) { }
-		public void StopPlayback() { playing = false; }
 	}
 }
