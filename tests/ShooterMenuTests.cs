@@ -62,8 +62,7 @@ public class ShooterMenuTests
 		Game.Restart("SelectGame");
 		Assert.Equal(10 + 60 + 90, PlayerPrefs.GetInt("Credit"));
 		Assert.Equal("NONE", PlayerPrefs.GetString("win2"));
-		Game.Run(5f);
-		Game.Run(4f);
+		Game.Run(9f);
 		Assert.Equal("160", Game.Text("HUDCanvas/Credit"));
 		Assert.Equal("You are champion in last torunament. You won 150 Credit!", Game.Text("HUDCanvas/MessageUser"));
 	}
