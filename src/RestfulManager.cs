@@ -202,14 +202,6 @@ public class RestfulManager : MonoBehaviour
     }
     IEnumerator ShowNewCredit()
     {
-        // The reward is stored at once, before the request that deletes the win goes out.
-        PlayerPrefs.SetInt("Credit", BeforeCredit + TotalReward);
-        PlayerPrefs.SetString("win1", "NONE");
-        PlayerPrefs.SetString("win2", "NONE");
-        PlayerPrefs.SetString("win3", "NONE");
-        PlayerPrefs.SetString("win4", "NONE");
-        PlayerPrefs.SetString("win5", "NONE");
-        PlayerPrefs.SetString("win6", "NONE");
         yield return new WaitForSeconds(5);
         GameObject canvas = GameObject.Find("HUDCanvas");
         textValue = canvas.GetComponentsInChildren<Text>();
@@ -221,6 +213,13 @@ public class RestfulManager : MonoBehaviour
                 break;
             }
         }
+        PlayerPrefs.SetInt("Credit", BeforeCredit + TotalReward);
+        PlayerPrefs.SetString("win1", "NONE");
+        PlayerPrefs.SetString("win2", "NONE");
+        PlayerPrefs.SetString("win3", "NONE");
+        PlayerPrefs.SetString("win4", "NONE");
+        PlayerPrefs.SetString("win5", "NONE");
+        PlayerPrefs.SetString("win6", "NONE");
 
         GetCreditSound.Play();
         ShowCoinCounting = true;

@@ -48,23 +48,32 @@ public class ShooterMenuTests
 	}
 
 	[Fact]
-	public void TournamentWinnerIsCreditedAndCountedUp()
+	public void TournamentWinnerIsPaidOnceAndCountedUp()
 	{
 		Game.Start("SelectGame", ("NewStageUnlocked", 1));
 		Assert.Equal(0, PlayerPrefs.GetInt("NewStageUnlocked"));
 		Game.Run(2.1f);
 		Assert.Equal("New Stage unlocked.Enjoy!", Game.Text("HUDCanvas/MessageUser"));
 
-		PlayerPrefs.SetString("fbid", "fb-me");
-		PlayerPrefs.SetString("win2", "fb-me");
-		PlayerPrefs.SetString("win5", "fb-me");
-		PlayerPrefs.SetInt("Credit", 10);
-		Game.Restart("SelectGame");
-		Assert.Equal(10 + 60 + 90, PlayerPrefs.GetInt("Credit"));
-		Assert.Equal("NONE", PlayerPrefs.GetString("win2"));
-		Game.Run(9f);
-		Assert.Equal("160", Game.Text("HUDCanvas/Credit"));
-		Assert.Equal("You are champion in last torunament. You won 150 Credit!", Game.Text("HUDCanvas/MessageUser"));
+		using (var server = MenuServer())
+		{
+			// The server names the winner until it has handled the delete that this start sends.
+			server.Serve("uploadresult_gettop10", "{\"rank\":\"4\",\"win2\":\"fb-me\",\"win5\":\"fb-me\"}");
+			Game.Start("SelectGame", server, ("fbid", "fb-me"), ("win2", "fb-me"), ("win5", "fb-me"), ("Credit", 10));
+			Game.RunReal(4, () => PlayerPrefs.GetString("rank") == "4");
+			Assert.Equal("10", Game.Text("HUDCanvas/Credit"));
+			Game.Run(9f);
+			Assert.Equal("160", Game.Text("HUDCanvas/Credit"));
+			Assert.Equal("You are champion in last torunament. You won 150 Credit!", Game.Text("HUDCanvas/MessageUser"));
+			Assert.Equal(new[] { "NONE", "NONE" }, new[] { PlayerPrefs.GetString("win2"), PlayerPrefs.GetString("win5") });
+
+			server.Serve("uploadresult_gettop10", "{\"rank\":\"5\",\"win2\":\"NONE\",\"win5\":\"NONE\"}");
+			Game.Restart("SelectGame");
+			Game.RunReal(4, () => PlayerPrefs.GetString("rank") == "5");
+			Game.Run(9f);
+			Assert.Equal(160, PlayerPrefs.GetInt("Credit"));
+			Assert.Equal("160", Game.Text("HUDCanvas/Credit"));
+		}
 	}
 
 	[Fact]
