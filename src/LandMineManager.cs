@@ -89,8 +89,8 @@ public class LandMineManager : MonoBehaviour {
 
 
         // Throws if the chosen PowerSource slot was not assigned.
-        GameObject Robo = Instantiate(aGunPower[spawnGun], new Vector3(_x, _y, _z), Quaternion.identity);
-        Destroy(Robo, lifespan);
+        GameObject landMine = Instantiate(aGunPower[spawnGun], new Vector3(_x, _y, _z), Quaternion.identity);
+        Destroy(landMine, lifespan);
 
 
     }

@@ -45,7 +45,7 @@ public class MoneyFallController : MonoBehaviour
                   // Nothing spawns until both the prefab and the ejector are assigned.
                   if (Money != null && Money.gameObject != null && _ejectorTransform != null) //喷射器存在  
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(Money.gameObject, _ejectorTransform.position, _ejectorTransform.rotation); //复制预设体  
+                GameObject obj = GameObject.Instantiate(Money.gameObject, _ejectorTransform.position, _ejectorTransform.rotation); //复制预设体  
                    
                  // A copy without a Rigidbody still spawns, but it gets no push.
                  Rigidbody rigbody = obj.GetComponent<Rigidbody>(); //获得刚体组件  

@@ -32,8 +32,8 @@ public class Power2Bullet : MonoBehaviour {
 				else if (nGunPower == 5) oHitEffect = HitEffect5;
 			}
 			Destroy(gameObject);
-			GameObject Ob = Instantiate (oHitEffect, gameObject.transform.position, Quaternion.identity) as GameObject;
-			Destroy(Ob, 0.5f);
+			GameObject hitEffect = Instantiate (oHitEffect, gameObject.transform.position, Quaternion.identity);
+			Destroy(hitEffect, 0.5f);
 
 		}
 	}

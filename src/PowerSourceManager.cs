@@ -92,9 +92,9 @@ public class PowerSourceManager : MonoBehaviour {
 
 
 
-        GameObject Robo = Instantiate(aGunPower[spawnGun], new Vector3(_x, _y, _z), Quaternion.identity);
+        GameObject powerSource = Instantiate(aGunPower[spawnGun], new Vector3(_x, _y, _z), Quaternion.identity);
         // An item that is not picked up disappears just as the next one spawns.
-        Destroy(Robo, lifespan);
+        Destroy(powerSource, lifespan);
 
 
     }

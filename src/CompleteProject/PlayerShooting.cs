@@ -110,7 +110,7 @@ namespace CompleteProject
 				else if (nGunPower == 5) oGunPower = GunPower5;
 			}
 
-			GameObject Bullet = Instantiate(oGunPower, transform.position, transform.rotation) as GameObject;
+			GameObject Bullet = Instantiate(oGunPower, transform.position, transform.rotation);
 			Bullet.GetComponent<Rigidbody>().AddForce(transform.forward * bulletImpulse, ForceMode.Impulse);
 			Destroy (Bullet, 0.5f);
 				
