@@ -503,11 +503,6 @@ public class CountDownManager : MonoBehaviour
 	{
 		System.DateTime mytime = System.DateTime.Now;
 
-		int nHour = mytime.Hour;
-		int nMinute = mytime.Minute;
-		int nSecond = mytime.Second;
-		int nMilliSec = mytime.Millisecond;
-
 		// One count for each second gone since the last, so a pause loses no time.
 		while (mySeconds < mytime.Ticks / System.TimeSpan.TicksPerSecond && CountDownManager.StopCountFlag == false) {
 

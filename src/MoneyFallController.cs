@@ -3,8 +3,7 @@ using UnityEngine;
 public class MoneyFallController : MonoBehaviour
 {
     public Transform Money;
-    private int mySeconds;
-    private int myMillisecond;
+    private int lastMillisecond;
     public Transform _ejectorTransform;
     public float _ejectorForce = 100.0f;
     public float _ejectorTorque = 100.0f;
@@ -24,18 +23,13 @@ public class MoneyFallController : MonoBehaviour
 
     void CurrentTime()
     {
-        System.DateTime currentTime = new System.DateTime();
-        currentTime = System.DateTime.Now;
-        int myHour = currentTime.Hour;
-        int myMinutes = currentTime.Minute;
-        int currentSecond = currentTime.Second;
-        // This local hides the field of the same name. The field mySeconds holds the millisecond
-        // reading from the last spawn, so a coin spawns whenever the millisecond reading changes
-        // between steps.
+        System.DateTime currentTime = System.DateTime.Now;
+        // The field lastMillisecond holds the millisecond reading from the last spawn, so a coin
+        // spawns whenever the millisecond reading changes between steps.
         int myMillisecond = currentTime.Millisecond;
-        if (mySeconds != myMillisecond)
+        if (lastMillisecond != myMillisecond)
         {
-            mySeconds = myMillisecond;
+            lastMillisecond = myMillisecond;
             GenerateMoney();
         }
     }

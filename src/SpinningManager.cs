@@ -130,18 +130,12 @@ void FixedUpdate()
 }
 
 void CurrentTime(){
-		int hr;
-		int mi;
 		int se;
-		int ms;
         // The countdown follows the wall clock rather than frame time. It ticks once each time the
         // system second changes, so it stays in step with real seconds however often FixedUpdate
         // runs.
         System.DateTime myTime = System.DateTime.Now;
-		hr = myTime.Hour;
-		mi = myTime.Minute;
 		se = myTime.Second;
-		ms = myTime.Millisecond;
 		if(mySeconds!=se){
 		mySeconds=se;
 		DisplayCountDown();
@@ -177,20 +171,20 @@ void CurrentTime(){
 		// 20, 10 and 0 each fire once, in ball order 1 to 4.
 		if (seconds == 30)
         {
-			 PickBall1("ball1",0);
+			 PickBall("ball1",0);
         }
 		else if (seconds == 20)
         {  
-			PickBall1("ball2",1);
+			PickBall("ball2",1);
 		}
 		else if (seconds == 10)
         {  
-			PickBall1("ball3",2);
+			PickBall("ball3",2);
 		}
 		
 		else if (seconds == 0)
         { 
-			PickBall1("ball4",3);
+			PickBall("ball4",3);
 			
 			// Reaching 0 stops further ticks, so the result table and bet checks run only once per
 			// draw.
@@ -201,22 +195,22 @@ void CurrentTime(){
 	
 	}//end of counting void
 	
-	void PickBall1(string ballname, int substringslot)
+	void PickBall(string ballname, int substringslot)
 	{
 	   // "RandomPrize" holds the name of another PlayerPrefs key, and that key holds the
 	   // four-digit result string.
-	   string hour=PlayerPrefs.GetString("RandomPrize");
-	   string fouddigitstr1 = PlayerPrefs.GetString(hour);
-		 string fullnumber= fouddigitstr1;
-	   if(fouddigitstr1 !=""){ 
+	   string prizeKey=PlayerPrefs.GetString("RandomPrize");
+	   string fourdigitstr = PlayerPrefs.GetString(prizeKey);
+		 string fullnumber= fourdigitstr;
+	   if(fourdigitstr !=""){ 
 	   // The ball object name is the ball label plus one digit of the result. For a result of
 	   // "4821" and slot 2, the object looked up is "ball32".
-	   fouddigitstr1 = ballname +fouddigitstr1.Substring(substringslot, 1);
+	   fourdigitstr = ballname +fourdigitstr.Substring(substringslot, 1);
 	   }
-	   string strball1 = fouddigitstr1 ; 
-	   GameObject ball1 =  GameObject.Find(strball1);
-	   ball1.transform.position = getpipelocation.transform.position;
-	   ball1.transform.rotation = getpipelocation.transform.rotation;
+	   string strball = fourdigitstr ; 
+	   GameObject ball =  GameObject.Find(strball);
+	   ball.transform.position = getpipelocation.transform.position;
+	   ball.transform.rotation = getpipelocation.transform.rotation;
 	   
 	    // The full number is passed on so the digit display can later show the prefix drawn so
 	    // far.
@@ -383,18 +377,17 @@ void CurrentTime(){
 	/// </summary>
 	void Verifybet4D()
 	{
-	    // These are payout multipliers per unit staked. n3, n2 and n1 apply to the N2 stake, and
-	    // n50, n49 and n48 to the N1 stake, for 1st, 2nd and 3rd prize.
-	    long n50=3500;
-		long n49=2000;
-		long n48=1000;
+	    // These are payout multipliers per unit staked, for the N1 and the N2 stake by prize.
+	    long nFirstN1=3500;
+		long nSecondN1=2000;
+		long nThirdN1=1000;
 		
-		long n3=2500;
-		long n2=1000;
-		long n1=500;
+		long nFirstN2=2500;
+		long nSecondN2=1000;
+		long nThirdN2=500;
 		
-		long nConsol=180;
-		long nComfort=60;
+		long nSpecial=180;
+		long nConsolation=60;
 		
 		
 		string num1=PlayerPrefs.GetString("n1");
@@ -458,24 +451,24 @@ void CurrentTime(){
 						if(playerbl4==num1)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n3)
-									+(nBetN1*n50);
+									+(nBetN2*nFirstN2)
+									+(nBetN1*nFirstN1);
 									textList[y].text="WON";
 						
 						}//end if 1st
 						else if(playerbl4==num2)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n2)
-									+(nBetN1*n49);
+									+(nBetN2*nSecondN2)
+									+(nBetN1*nSecondN1);
 									textList[y].text="WON";
 						
 						}//end if 2nd
 						else if(playerbl4==num3)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n1)
-									+(nBetN1*n48);
+									+(nBetN2*nThirdN2)
+									+(nBetN1*nThirdN1);
 									textList[y].text="WON";
 								
 				
@@ -490,11 +483,11 @@ void CurrentTime(){
 								if(nBetN2>0)
 								{
 										Total4DWon=Total4DWon
-										+(nBetN2*nConsol);
+										+(nBetN2*nSpecial);
 											textList[y].text="WON";
 											// The continue skips the LOSE line below. It also
-											// stops the same bet from paying consolation and
-											// comfort twice.
+											// stops the same bet from paying special and
+											// consolation twice.
 											continue;
 								}//end if if(nBetN2>0)
 							
@@ -505,7 +498,7 @@ void CurrentTime(){
 								if(nBetN2>0)
 								{
 										Total4DWon=Total4DWon
-										+(nBetN2*nComfort);
+										+(nBetN2*nConsolation);
 											textList[y].text="WON";
 											continue;
 								}//end if if(nBetN2>0)
@@ -801,16 +794,16 @@ void CurrentTime(){
 	/// </summary>
 	void Verifybet4DPast()
 	{
-	    long n50=3500;
-		long n49=2000;
-		long n48=1000;
+	    long nFirstN1=3500;
+		long nSecondN1=2000;
+		long nThirdN1=1000;
 		
-		long n3=2500;
-		long n2=1000;
-		long n1=500;
+		long nFirstN2=2500;
+		long nSecondN2=1000;
+		long nThirdN2=500;
 		
-		long nConsol=180;
-		long nComfort=60;
+		long nSpecial=180;
+		long nConsolation=60;
 		
 		
 		string num1=PlayerPrefs.GetString("p1");
@@ -867,24 +860,24 @@ void CurrentTime(){
 						if(playerbl4==num1)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n3)
-									+(nBetN1*n50);
+									+(nBetN2*nFirstN2)
+									+(nBetN1*nFirstN1);
 								
 						
 						}//end if 1st
 						else if(playerbl4==num2)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n2)
-									+(nBetN1*n49);
+									+(nBetN2*nSecondN2)
+									+(nBetN1*nSecondN1);
 									
 						
 						}//end if 2nd
 						else if(playerbl4==num3)
 						{
 							Total4DWon=Total4DWon
-									+(nBetN2*n1)
-									+(nBetN1*n48);
+									+(nBetN2*nThirdN2)
+									+(nBetN1*nThirdN1);
 									
 								
 				
@@ -897,7 +890,7 @@ void CurrentTime(){
 								if(nBetN2>0)
 								{
 										Total4DWon=Total4DWon
-										+(nBetN2*nConsol);
+										+(nBetN2*nSpecial);
 										continue;
 								}//end if if(nBetN2>0)
 							
@@ -908,7 +901,7 @@ void CurrentTime(){
 								if(nBetN2>0)
 								{
 										Total4DWon=Total4DWon
-										+(nBetN2*nComfort);
+										+(nBetN2*nConsolation);
 											
 								}//end if if(nBetN2>0)
 							
