@@ -280,14 +280,14 @@ public class BetManager : MonoBehaviour {
 				MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("Reached Max Bet!",4,Color.red));
 			}else if (FourD.IndexOf("|")!=-1 && "|" != FourD.Substring(FourD.Length-1)) {
 				if(CurTotal4dBetList < 30) {
-					string cm = PlayerPrefs.GetString("TotalMoney");
-					long accmoney = Convert.ToInt64(cm);
-					string aa = FourD.Substring(4,(FourD.IndexOf("|")+1)-5);
-					string bb = FourD.Substring(FourD.IndexOf("|")+1,FourD.Length-(FourD.IndexOf("|")+1));
+					string sTotalMoney = PlayerPrefs.GetString("TotalMoney");
+					long accmoney = Convert.ToInt64(sTotalMoney);
+					string sBetN2 = FourD.Substring(4,(FourD.IndexOf("|")+1)-5);
+					string sBetN1 = FourD.Substring(FourD.IndexOf("|")+1,FourD.Length-(FourD.IndexOf("|")+1));
 					// The amount charged is the second number plus the stake. For "1234567|50",
 					// that is 567 + 50 = 617 coins.
-					long am = Convert.ToInt64(aa) + Convert.ToInt64(bb);
-					if(am <= accmoney) {
+					long nBetAmount = Convert.ToInt64(sBetN2) + Convert.ToInt64(sBetN1);
+					if(nBetAmount <= accmoney) {
 						// A bare trailing "|" means there is no stake yet, so nothing is charged
 						// or stored.
 						if("|" != FourD.Substring(FourD.Length-1)) {
@@ -330,9 +330,9 @@ public class BetManager : MonoBehaviour {
 							// The balance lives in PlayerPrefs as a decimal string.
 							// Convert.ToInt64 above throws if that string is missing or not a
 							// number.
-							PlayerPrefs.SetString("TotalMoney",(accmoney-am).ToString());
-							TotalMoneyDisplay.text = (accmoney-am).ToString();
-							MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("-"+am.ToString(),4,Color.red));
+							PlayerPrefs.SetString("TotalMoney",(accmoney-nBetAmount).ToString());
+							TotalMoneyDisplay.text = (accmoney-nBetAmount).ToString();
+							MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("-"+nBetAmount.ToString(),4,Color.red));
 
 							CoinCouting.DisableMoneyFalling = true;
 
@@ -354,7 +354,7 @@ public class BetManager : MonoBehaviour {
 								PlayerPrefs.SetInt("CountForVideo",0);
 							}
 						}
-					}else if(am > accmoney){
+					}else if(nBetAmount > accmoney){
 						MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("Not Enough Coin!",4,Color.red));
 						DeclineAudio.Play();
 					}
@@ -367,19 +367,18 @@ public class BetManager : MonoBehaviour {
 				MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("Reached Max Bet!",4,Color.red));
 			}else if (JPFourD.Length > 8) {
 				if(CurTotalBetList < 30) {
-					string getobet = JPFourD.Substring(8,JPFourD.Length-8);
+					string sStake = JPFourD.Substring(8,JPFourD.Length-8);
 					string getcmoney = PlayerPrefs.GetString("TotalMoney");
 					long accmoney = Convert.ToInt64(getcmoney);
-					getobet = JPFourD.Substring(8,JPFourD.Length-8);
-					long startbet = Convert.ToInt64(getobet);
+					long startbet = Convert.ToInt64(sStake);
 					if (startbet <= accmoney) {
 						// A stake of exactly "1" is refused. Stakes like "01" cannot reach here,
 						// because Add0 blocks a leading zero.
-						if (getobet == "1") {
+						if (sStake == "1") {
 							MsgAnim.StartCoroutine(MsgAnim.ShowTotalWonText("Minumum Bet is 2!",2,Color.red));
 							DeclineAudio.Play();
 						}
-						if(JPFourD.Length > 8 && getobet != "1") {
+						if(JPFourD.Length > 8 && sStake != "1") {
 							if(!PlayerPrefs.HasKey("TotalBetlist")) {
 								PlayerPrefs.SetInt("TotalBetlist",1);
 								CurTotalBetList = 1;
@@ -391,9 +390,9 @@ public class BetManager : MonoBehaviour {
 									PlayerPrefs.SetInt("TotalBetlist",CurTotalBetList);
 									// Here the entry is stored without a separator, and DBtoList
 									// reads it back by fixed positions 0-3, 4-7 and 8 onward.
-									string banko = FourD1.text + FourD2.text + AmoutBet.text;
+									string jpbetlist = FourD1.text + FourD2.text + AmoutBet.text;
 									string getvalueslot = "betlist" + CurTotalBetList;
-									PlayerPrefs.SetString(getvalueslot,banko);
+									PlayerPrefs.SetString(getvalueslot,jpbetlist);
 								}
 
 							}

@@ -628,8 +628,8 @@ public class CountDownManager : MonoBehaviour
 
 	void RandomDrawPrize()
 	{
-		int rndom = UnityEngine.Random.Range(1, 6);
-		switch (rndom)
+		int nPrize = UnityEngine.Random.Range(1, 6);
+		switch (nPrize)
 		{
 
 		case 1:	
@@ -646,13 +646,13 @@ public class CountDownManager : MonoBehaviour
 			break;
 		case 4:
 			PrizeSelected="Special";
-			int rndomSP = UnityEngine.Random.Range(4, 14);
-			PlayerPrefs.SetString("RandomPrize","n"+rndomSP);
+			int nSpecial = UnityEngine.Random.Range(4, 14);
+			PlayerPrefs.SetString("RandomPrize","n"+nSpecial);
 			break;
 		case 5:
 			PrizeSelected="Consolation";
-			int rndomCO = UnityEngine.Random.Range(14, 24);
-			PlayerPrefs.SetString("RandomPrize","n"+rndomCO);
+			int nConsolation = UnityEngine.Random.Range(14, 24);
+			PlayerPrefs.SetString("RandomPrize","n"+nConsolation);
 			break;
 
 		default:

@@ -148,8 +148,7 @@ public class PreTourEntryManager : MonoBehaviour
                 }
 
                 // Shown even when CurGame was out of range and no fee label was updated.
-                GameObject canvasObj1 = GameObject.Find("TourEntryCanvas");
-                Canvas canv = canvasObj1.GetComponent<Canvas>();
+                Canvas canv = GameObject.Find("TourEntryCanvas").GetComponent<Canvas>();
                 canv.enabled = true;
             }
             else

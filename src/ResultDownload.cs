@@ -45,9 +45,8 @@ public class ResultDownload : MonoBehaviour {
 
         if (!string.IsNullOrEmpty(download.error)) {
 
-            GameObject gameObject0 = GameObject.Find("LostInternetCanvas");
-            Canvas canvas02 = gameObject0.GetComponent<Canvas>();
-            canvas02.enabled = true;
+            Canvas InternetLost = GameObject.Find("LostInternetCanvas").GetComponent<Canvas>();
+            InternetLost.enabled = true;
             SpinningManager.bNoInternetAccess = true;
 
 

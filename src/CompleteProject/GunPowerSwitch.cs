@@ -14,13 +14,13 @@ namespace CompleteProject
 		private Slider[] healthSlider;
 
 		public GameObject PowersourceSound;
-		private AudioSource RecevedPowerSound;
+		private AudioSource ReceivedPowerSound;
 
 		void Start () {
 	 		player = GameObject.FindGameObjectWithTag("Player");
 			playerHealth = player.GetComponent<PlayerHealth> ();
 			healthSlider = GameObject.Find ("HPSlider").GetComponents<Slider>(); 
-			RecevedPowerSound = PowersourceSound.GetComponent<AudioSource> ();
+			ReceivedPowerSound = PowersourceSound.GetComponent<AudioSource> ();
 		}
 
         void Update()
@@ -30,7 +30,7 @@ namespace CompleteProject
          //when other object collided gun's collision
         void OnTriggerEnter(Collider other) {
 			if (other.gameObject.name == "PowerSource1" || other.gameObject.name == "PowerSource1(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				PlayerPrefs.SetInt ("GunPower", 1);
 				transform.Find("GunPower1").gameObject.SetActive(true);
 				transform.Find("GunPower2").gameObject.SetActive(false);
@@ -41,7 +41,7 @@ namespace CompleteProject
 			}
 
 			if (other.gameObject.name == "PowerSource2" || other.gameObject.name == "PowerSource2(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				PlayerPrefs.SetInt ("GunPower", 2);
 				transform.Find("GunPower1").gameObject.SetActive(false);
 				transform.Find("GunPower2").gameObject.SetActive(true);
@@ -53,7 +53,7 @@ namespace CompleteProject
 			}
 
 			if (other.gameObject.name == "PowerSource3" || other.gameObject.name == "PowerSource3(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				PlayerPrefs.SetInt ("GunPower", 3);
 				transform.Find("GunPower1").gameObject.SetActive(false);
 				transform.Find("GunPower2").gameObject.SetActive(false);
@@ -65,7 +65,7 @@ namespace CompleteProject
 			}
 
 			if (other.gameObject.name == "PowerSource4" || other.gameObject.name == "PowerSource4(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				PlayerPrefs.SetInt ("GunPower", 4);
 				transform.Find("GunPower1").gameObject.SetActive(false);
 				transform.Find("GunPower2").gameObject.SetActive(false);
@@ -77,7 +77,7 @@ namespace CompleteProject
 			}
 
 			if (other.gameObject.name == "PowerSource5" || other.gameObject.name == "PowerSource5(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				PlayerPrefs.SetInt ("GunPower", 5);
 				transform.Find("GunPower1").gameObject.SetActive(false);
 				transform.Find("GunPower2").gameObject.SetActive(false);
@@ -89,14 +89,14 @@ namespace CompleteProject
 			}
 
 			if (other.gameObject.name == "Shield" || other.gameObject.name == "Shield(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				transform.Find ("Shield").gameObject.SetActive (true);
 				Destroy (other.gameObject);
 				StartCoroutine ("DisabledShield");
 			}
 
 			if (other.gameObject.name == "AidBox" || other.gameObject.name == "AidBox(Clone)") {
-				RecevedPowerSound.Play ();
+				ReceivedPowerSound.Play ();
 				transform.Find ("AidEffect").gameObject.SetActive (true);
 				Destroy (other.gameObject);
 				if (PlayerPrefs.HasKey ("PlayerStartingHealth")) {
@@ -109,7 +109,7 @@ namespace CompleteProject
 					}
 				}
 				healthSlider [0].value = playerHealth.currentHealth;
-				StartCoroutine ("DisabledAIdEffect");
+				StartCoroutine ("DisabledAidEffect");
 			}
 
 		}
@@ -120,7 +120,7 @@ namespace CompleteProject
 
 		}
 
-		IEnumerator DisabledAIdEffect(){
+		IEnumerator DisabledAidEffect(){
 			yield return new WaitForSeconds(3);
 			transform.Find ("AidEffect").gameObject.SetActive (false);
 

@@ -31,7 +31,7 @@ namespace CompleteProject
 			float v = CrossPlatformInputManager.GetAxisRaw("Vertical");
 
 			// Move the player around the scene.
-			MoveSplippery(h, v);
+			MoveSlippery(h, v);
 
 			// Turn the player to face the input direction.
 			Turning();
@@ -52,7 +52,7 @@ namespace CompleteProject
 		}
 
 
-		void MoveSplippery (float h, float v)
+		void MoveSlippery (float h, float v)
 		{
 			movement.Set (h, 0f, v);
 			movement = movement.normalized * speed * Time.deltaTime;
@@ -69,14 +69,14 @@ namespace CompleteProject
 				);
 
 			if (keypush != Vector3.zero) {
-				Vector3 poppush = transform.position + keypush - transform.position;
+				Vector3 turnDirection = transform.position + keypush - transform.position;
 				// Ensure the vector is entirely along the floor plane.
-				poppush.y = 0.0f;
+				turnDirection.y = 0.0f;
 
 				// Create a quaternion (rotation) based on looking down the input vector.
-				Quaternion newRotatation = Quaternion.LookRotation (poppush);
+				Quaternion newRotation = Quaternion.LookRotation (turnDirection);
 				// Set the player's rotation to this new rotation.
-				playerRigidbody.MoveRotation (newRotatation);
+				playerRigidbody.MoveRotation (newRotation);
 
 			}
 
