@@ -70,10 +70,10 @@ public class BuyItemControl : MonoBehaviour
         DeclineAudio = ObjectDeclineAudio.GetComponent<AudioSource>();
 
         // Restores owned items on every load, so purchases persist between sessions.
-        ActiveOwedItem();
+        ActiveOwnedItem();
     }
 
-    void ActiveOwedItem()
+    void ActiveOwnedItem()
     {
         // A missing key reads as 0, so an item never bought stays hidden. Only the value 1 counts
         // as owned.
